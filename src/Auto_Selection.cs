@@ -38,9 +38,16 @@ namespace AutoSelection
 
             index_array_corr2 = index_array;
 
-            // MSE and index_array_mse are all zeros; nothing fills them.
             MSE = new double[num_values];
-            index_array_mse = new int[num_values];
+
+            MSE[0] = mse_fn(act_OFS, var_OFS);
+            MSE[1] = mse_fn(act_OFS, bpnn_OFS);
+            MSE[2] = mse_fn(act_OFS, svr_OFS);
+            MSE[3] = mse_fn(act_OFS, knn_OFS);
+
+            // Sorts ascending, so the lowest error comes first with its model number.
+            index_array_mse = Enumerable.Range(1, num_values).ToArray();
+            Array.Sort(MSE, index_array_mse);
 
             // The best model's number, taken after the reverse so it pairs with correlation2[0].
             return index_array[0];
@@ -62,6 +69,12 @@ namespace AutoSelection
 
             double correlation = numerator / denominator;
             return correlation;
+        }
+
+        private double mse_fn(Matrix<double> mat1, Matrix<double> mat2)
+        {
+            Matrix<double> error = mat1 - mat2;
+            return this.mean2(pointwise_mult(error, error));
         }
 
         private double mean2(Matrix<double> a)
