@@ -67,8 +67,7 @@ namespace AutoSelection
             // or infinity.
             double denominator = Math.Sqrt(sum_fn(pointwise_mult(mat1, mat1)) * sum_fn(pointwise_mult(mat2, mat2)));
 
-            double correlation = numerator / denominator;
-            return correlation;
+            return numerator / denominator;
         }
 
         private double mse_fn(Matrix<double> mat1, Matrix<double> mat2)
@@ -86,9 +85,7 @@ namespace AutoSelection
                     sum2 += a[i, j];
 
             // An empty matrix gives 0/0, so the mean is NaN.
-            sum2 = sum2 / (a.RowCount * a.ColumnCount);
-
-            return sum2;
+            return sum2 / (a.RowCount * a.ColumnCount);
         }
 
         private Matrix<double> pointwise_mult(Matrix<double> a, Matrix<double> b)
